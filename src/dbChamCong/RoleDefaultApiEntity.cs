@@ -1,0 +1,18 @@
+using ClassLibraryHelper;
+using Dapper;
+
+namespace ChamCong.Database.dbChamCong
+{
+    public class RoleDefaultApiEntity
+    {
+        public static implicit operator RoleDefaultApiEntity(RoleDefaultEntity e)
+        {
+            // A null source entity maps to null; otherwise only the values are copied onto a new
+            // API object.
+            return e == null ? null : Extentions.CopyDeepOnlyValue<RoleDefaultEntity, RoleDefaultApiEntity>(new RoleDefaultApiEntity(), e);
+        }
+
+        public virtual int? DM_Role{ set; get; }
+        
+    }
+}
