@@ -14,9 +14,7 @@ namespace ChamCong.Database
             get
             {
                 var colections = ConfigurationManager.ConnectionStrings;
-                // The check only tests that some connection string exists; a missing named entry
-                // still makes the indexer return null, and .ConnectionString then throws.
-                if(colections.Count > 0)
+                if(colections[NameConnectionStringConfig] != null)
                 {
                     return colections[NameConnectionStringConfig].ConnectionString;
                 }

@@ -10,7 +10,7 @@ namespace ChamCong.Database.dbChamCong
     /// Runs the attendance stored procedures on a new connection each time, using the connection
     /// string named in the shared config.
     /// </summary>
-    public class ChamCongRepository : Database.dbChamCong.Repository<ChamCongEntity>
+    public class ChamCongRepository : Repository<ChamCongEntity>
     {
         #region basic
         public override string NameConnectionStringConfig => Database.dbChamCong.dbChamCong_NameConnectionStringConfig.NameConnectionStringConfig;

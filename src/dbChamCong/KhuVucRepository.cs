@@ -38,10 +38,9 @@ namespace ChamCong.Database.dbChamCong
             if(CacheHelper.CacheCuaRaVao?.Any() == true)
             {
                 var dt_Now = DateTime.Now;
-                // Both shift lookups use VaoLo, so ca_ralo and Quet_date_ca_ralo come from the
-                // same action as ca_vaolo. Quet_IDCa is always taken from ca_vaolo.
+                // Quet_IDCa is always taken from ca_vaolo.
                 var ca_vaolo = CacheHelper.GetCaLamViec(eCaLamViec_Action.VaoLo, dt_Now, out var Quet_date_ca_vaolo);
-                var ca_ralo = CacheHelper.GetCaLamViec(eCaLamViec_Action.VaoLo, dt_Now, out var Quet_date_ca_ralo);
+                var ca_ralo = CacheHelper.GetCaLamViec(eCaLamViec_Action.RaLo, dt_Now, out var Quet_date_ca_ralo);
                 var sqlSelectDate = $@"
 WITH    cte
           AS ({CacheHelper.CacheCuaRaVao.Values.Select(q =>

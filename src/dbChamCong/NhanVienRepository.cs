@@ -244,6 +244,7 @@ WHEN MATCHED THEN
     UPDATE SET T.MCC_Sync = S.Sync ,
                T.MCC_IDSync = S.SyncID;
 " ;
+                return this.Execute(sql, parameters) > 0;
             }
             return false;
         }
@@ -252,7 +253,7 @@ WHEN MATCHED THEN
         {
             try
             {
-                var ca = ClassLibraryHelper.CacheHelper.GetCaLamViec(global::ChamCong.Entity.eCaLamViec_Action.VaoLo, logRecord.Time,out _);
+                var ca = CacheHelper.GetCaLamViec(eCaLamViec_Action.VaoLo, logRecord.Time,out _);
                 var p = new
                 {
                     id = logRecord.IDEmployee,
@@ -284,7 +285,7 @@ WHEN MATCHED THEN
             return GetFirst(@"WHERE  System_Username = @Username
         AND System_Password = @Password
         AND System_Active = 1
-        AND State = 1", parameter: new { Username, Password });
+        AND State = 1", param: new { Username, Password });
         }
     }
 }
