@@ -56,10 +56,6 @@ namespace Dapper
             var columnNameResolver = new ColumnNameResolver();
             var properties = type.GetProperties().Where(q => q.CanRead).ToList();
             var keys = properties.Where(q => q.IsDefined(typeof(KeyAttribute), true)).ToList();
-            if (!keys.Any())
-            {
-                throw new ArgumentException("Entity must have at least one [Key] property");
-            }
             var columns = properties.Except(keys).Where(q => q.CanWrite
                 && (q.PropertyType.IsValueType || q.PropertyType == typeof(string))
                 && !q.IsDefined(typeof(ReadOnlyAttribute), true)

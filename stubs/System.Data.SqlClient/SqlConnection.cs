@@ -10,7 +10,7 @@ namespace System.Data.SqlClient
     {
         string connectionString;
         string database;
-        internal SqliteConnection Sqlite { get; private set; } = new SqliteConnection();
+        internal SqliteConnection Sqlite { get; } = new SqliteConnection();
 
         public SqlConnection(string connectionString)
         {
