@@ -17,7 +17,8 @@ namespace ChamCong.Database.dbChamCong
         DM_SucKhoe,
         DM_TinHoc,
         DM_TonGiao,
-        DM_TrangThaiLamViec
+        DM_TrangThaiLamViec,
+        DM_ViTriCheckIn
         
     }
 }

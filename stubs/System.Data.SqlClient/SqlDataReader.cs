@@ -1,6 +1,6 @@
 // SQL Server stand-in: a reader over SQLite's that types each value as SQL Server types it by the
-// column's declared type (TIME, DATE/DATETIME, BIT, TINYINT, INT, BIGINT, FLOAT); other columns
-// keep SQLite's types.
+// column's declared type (TIME, DATE/DATETIME, BIT, TINYINT, INT, BIGINT, FLOAT,
+// UNIQUEIDENTIFIER); other columns keep SQLite's types.
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -20,6 +20,7 @@ namespace System.Data.SqlClient
             { "INT", typeof(int) },
             { "BIGINT", typeof(long) },
             { "FLOAT", typeof(double) },
+            { "UNIQUEIDENTIFIER", typeof(Guid) },
         };
 
         readonly SqliteDataReader sqlite;
@@ -51,6 +52,7 @@ namespace System.Data.SqlClient
             if (type == typeof(int)) return sqlite.GetInt32(ordinal);
             if (type == typeof(long)) return sqlite.GetInt64(ordinal);
             if (type == typeof(double)) return sqlite.GetDouble(ordinal);
+            if (type == typeof(Guid)) return sqlite.GetGuid(ordinal);
             return sqlite.GetValue(ordinal);
         }
 

@@ -63,6 +63,17 @@ namespace ChamCong.Database.Tests
         }
 
         [Fact]
+        public void The_cache_loads_the_check_in_places_that_Check_DM_ViTriCheckIn_stores()
+        {
+            var repo = new DanhMucRepository();
+            repo.Execute("INSERT INTO dbo.DanhMuc ([Key], Value, Value2, State) VALUES ('DM_ViTriCheckIn', 'VT1', 'Vị trí 1', 1)");
+
+            Assert.True(CacheHelper.ReloadCache());
+            Assert.Equal(repo.GetFirst("Value = 'VT1'").ID, CacheHelper.GetDanhMucID(eDanhMuc.DM_ViTriCheckIn, "VT1"));
+            Assert.Equal(eCaLamViec_Action.VaoLo, CacheHelper.GetActionCaLamViec("Cua01"));
+        }
+
+        [Fact]
         public void Entities_convert_to_api_models()
         {
             var phongBan = new DanhMucEntity { ID = 3, Value = "Kho" };

@@ -207,6 +207,30 @@ namespace ChamCong.Database.Tests
         }
 
         [Fact]
+        public async Task Client_doors_and_employees_keep_the_columns_of_the_client_schema()
+        {
+            var repo = new dbClient.CuaRaVaoRepository();
+            repo.Execute("INSERT INTO dbo.CuaRaVao (Code, PORT) VALUES ('Cua05', 4370)");
+            var door = repo.GetFirst("Code = 'Cua05'");
+            door.TimeToReset = new TimeSpan(5, 30, 0);
+            door.Quet_PhatSinh = "PS1";
+
+            await repo.UpdateAsync(door);
+
+            var back = repo.GetFirst("Code = 'Cua05'");
+            Assert.Equal(4370, back.PORT);
+            Assert.Equal(new TimeSpan(5, 30, 0), back.TimeToReset);
+            Assert.Equal("PS1", back.Quet_PhatSinh);
+
+            var employees = new dbClient.NhanVienRepository();
+            employees.Execute("INSERT INTO dbo.NhanVien (HoTen) VALUES ('Client')");
+            var employee = employees.GetFirst("HoTen = 'Client'");
+            employee.Syc_ID = Guid.NewGuid();
+            await employees.UpdateAsync(employee);
+            Assert.Equal(employee.Syc_ID, employees.GetFirst("HoTen = 'Client'").Syc_ID);
+        }
+
+        [Fact]
         public void UpdateDb_runs_the_statements_in_order_on_the_client_database()
         {
             var client = new dbClient.NhanVienRepository();

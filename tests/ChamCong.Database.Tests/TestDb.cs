@@ -9,8 +9,8 @@ using Xunit;
 namespace ChamCong.Database.Tests
 {
     /// <summary>
-    /// Builds the dbChamCong database from dbChamCong.sql once per run, as a caller does, on fresh
-    /// SQLite files of the SQL Server stand-in.
+    /// Builds the dbChamCong and dbChamCong_Client databases from their .sql files once per run, as
+    /// the README says, on fresh SQLite files of the SQL Server stand-in.
     /// </summary>
     static class TestDb
     {
@@ -18,7 +18,11 @@ namespace ChamCong.Database.Tests
         {
             File.Delete("dbChamCong.db");
             File.Delete("dbChamCong_Client.db");
-            new NhanVienRepository().Execute(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "dbChamCong", "dbChamCong.sql")));
+            var schema = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "dbChamCong", "dbChamCong.sql"));
+            new NhanVienRepository().Execute(schema);
+            var client = new dbClient.NhanVienRepository();
+            client.Execute(schema);
+            client.Execute(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "dbClient", "dbChamCong_Client.sql")));
         }
 
         public static void Clear(params string[] tables)
