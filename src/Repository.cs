@@ -102,6 +102,8 @@ namespace ChamCong.Database
             // Opens a fresh connection for this transaction; the finally block closes it whatever
             // the outcome.
             var tran = CreateTransaction();
+            // Kept here: a committed or rolled back transaction no longer gives its connection.
+            var connection = tran.Connection;
             try
             {
                 var result = func(tran);
@@ -120,13 +122,14 @@ namespace ChamCong.Database
             catch (Exception ex)
             {
                 // On an exception the transaction is rolled back and the error is logged rather
-                // than rethrown, so the caller only sees false.
-                tran.Rollback();
+                // than rethrown, so the caller only sees false. After a failed Commit that Rollback
+                // throws too, and is passed over.
+                try { tran.Rollback(); } catch { }
                 ex.LogToFile();
             }
             finally
             {
-                tran?.Connection?.Close();
+                connection?.Close();
             }
             return false;
         }
@@ -138,7 +141,7 @@ namespace ChamCong.Database
         public virtual IDbTransaction CreateTransaction(IsolationLevel? IsolationLevel = null)
         {
             // The connection is opened here and is not closed by this method; the caller must
-            // close it through the transaction's Connection.
+            // close it, taken from the transaction's Connection before Commit or Rollback.
             var connection = NewConnection;
             connection.Open();
             if (IsolationLevel == null)
@@ -382,8 +385,12 @@ namespace ChamCong.Database
                 throw new Exception($"Object {typeof(T)} not have property {this.ColumnState}!");
             }
 
-            // The ids are written into the SQL text. An empty list produces "IN ()", which SQL
-            // Server rejects.
+            // The ids are written into the SQL text. An empty list deletes nothing, as "IN ()" is
+            // not SQL.
+            if (!id_delete.Any())
+            {
+                return 0;
+            }
             string sql =
             "UPDATE dbo." + GetTableName(typeof(T)) + Environment.NewLine +
             "SET " + this.ColumnState + " = 0" + Environment.NewLine +

@@ -38,7 +38,9 @@ namespace ChamCong.Database
         /// <returns>Kết quả đối tượng giữ lại trạng thái.</returns>
         public SQLExecuteResult Commit()
         {
-            // Commit or Rollback is chosen from Sucess; the connection is closed in every case.
+            // Commit or Rollback is chosen from Sucess; the connection is closed in every case. It is
+            // kept here, as a committed or rolled back transaction no longer gives it.
+            var connection = Transaction?.Connection;
             try
             {
                 if (Sucess)
@@ -54,18 +56,19 @@ namespace ChamCong.Database
             }
             catch (Exception ex)
             {
-                // If Commit itself threw, the transaction is rolled back. After a failed Rollback
-                // no second attempt is made.
+                // If Commit itself threw, the transaction is rolled back; that Rollback may throw as
+                // well, and the Commit exception is the one kept. After a failed Rollback no second
+                // attempt is made.
                 if (Sucess)
                 {
-                    Transaction.Rollback();
+                    try { Transaction.Rollback(); } catch { }
                 }
                 Sucess = false;
                 Exception = ex;
             }
             finally
             {
-                Transaction?.Connection?.Close();
+                connection?.Close();
             }
             return this;
         }

@@ -2,6 +2,7 @@ using Dapper;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 
 namespace ChamCong.Database
@@ -20,7 +21,7 @@ namespace ChamCong.Database
         ///     {
         ///         return PairsConvertValueDefault[type](x);
         ///     }
-        ///     return Convert.ToString(x);
+        ///     return Convert.ToString(x, CultureInfo.InvariantCulture);
         /// }</code>
         /// </param>
         /// <returns></returns>
@@ -38,9 +39,9 @@ namespace ChamCong.Database
                 {
                     return PairsConvertValueDefault[type](value);
                 }
-                // Types that are not in the table fall back to Convert.ToString, which uses the
-                // current culture.
-                return Convert.ToString(value);
+                // Types that are not in the table fall back to Convert.ToString, in the invariant
+                // culture so that numbers keep SQL's '.' decimal point.
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
             }
             // A supplied converter replaces the default table completely.
             return convertValue?.Invoke(value);
@@ -50,8 +51,8 @@ namespace ChamCong.Database
             {typeof(String), x=>string.Format("N'{0}'", Convert.ToString(x).Replace("'", "''"))},
             {typeof(Boolean), x=>string.Format("{0}",Convert.ToInt32(x)) },
             {typeof(Boolean?), x=>string.Format("{0}",Convert.ToInt32(x)) },
-            {typeof(DateTime),x=>String.Concat("'",Convert.ToDateTime(x).ToString("yyyy-MM-dd HH:mm:ss"),"'")},
-            {typeof(DateTime?),x=>String.Concat("'",Convert.ToDateTime(x).ToString("yyyy-MM-dd HH:mm:ss"),"'")},
+            {typeof(DateTime),x=>String.Concat("'",Convert.ToDateTime(x).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),"'")},
+            {typeof(DateTime?),x=>String.Concat("'",Convert.ToDateTime(x).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),"'")},
             {typeof(TimeSpan),x=>String.Format("'{0}'",x)},
             {typeof(TimeSpan?),x=>String.Format("'{0}'",x)},
         };

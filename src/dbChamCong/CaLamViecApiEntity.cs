@@ -8,9 +8,13 @@ namespace ChamCong.Database.dbChamCong
     {
         public static implicit operator CaLamViecApiEntity(CaLamViecEntity e)
         {
-            // A null entity maps to null; the shift name and its start and end times are copied by
-            // value.
-            return e == null ? null : Extentions.CopyDeepOnlyValue<CaLamViecEntity, CaLamViecApiEntity>(new CaLamViecApiEntity(), e);
+            // A null entity maps to null; the shift name is copied by value, and the shift starts at
+            // its check-in window (VaoLo_Start) and ends at its check-out window (RaLo_End), today.
+            if (e == null) return null;
+            var api = Extentions.CopyDeepOnlyValue<CaLamViecEntity, CaLamViecApiEntity>(new CaLamViecApiEntity(), e);
+            api.TimeStart = DateTime.Today + e.VaoLo_Start;
+            api.TimeEnd = DateTime.Today + e.RaLo_End;
+            return api;
         }
 
         public virtual string Name { set; get; }

@@ -20,6 +20,11 @@ namespace ChamCong.Database.dbChamCong
         /// <returns>THÀNH CÔNG HAY THẤT BẠI</returns>
         public bool Check_DM_ViTriCheckIn(List<KeyValuePair<string, string>> lstViTri)
         {
+            if (!lstViTri.Any())
+            {
+                // No place left: the merge would set every check-in place inactive.
+                return this.Execute("UPDATE dbo.DanhMuc SET State = 0 WHERE [Key] = @Key", new { Key = "DM_ViTriCheckIn" }) > 0;
+            }
             string sql =
             $@"
 DECLARE @vitricheckin TABLE

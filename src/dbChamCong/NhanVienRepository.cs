@@ -141,7 +141,7 @@ DECLARE @userdata TABLE
 
 MERGE dbo.NhanVien T
 USING @tmp S
-ON T.SoSoLuong = S.SoSoLuong
+ON T.SoSoLuong = RIGHT('00000' + S.SoSoLuong, 5)
 WHEN MATCHED THEN
     UPDATE SET HoTen = S.HoTen ,
                HinhAnh = RIGHT('00000' + S.SoSoLuong + '.jpg', 9) ,

@@ -67,6 +67,12 @@ WHEN	NOT MATCHED BY TARGET THEN
                     var rs = NewConnection.Execute(sql) > 0;
                     return rs;
                 }
+                else if (selected != null)
+                {
+                    // Nothing selected: every link goes, as the merge deletes the links missing
+                    // from the list.
+                    return NewConnection.Execute("DELETE FROM dbo.NhomThongKe_ChucVu") > 0;
+                }
             }
             catch (Exception ex)
             {

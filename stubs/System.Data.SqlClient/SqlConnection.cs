@@ -73,7 +73,7 @@ namespace System.Data.SqlClient
 
     public sealed class SqlTransaction : DbTransaction
     {
-        readonly SqlConnection connection;
+        SqlConnection connection;
         internal SqliteTransaction Sqlite { get; }
 
         internal SqlTransaction(SqlConnection connection, SqliteTransaction sqlite)
@@ -86,9 +86,18 @@ namespace System.Data.SqlClient
 
         public override IsolationLevel IsolationLevel => Sqlite.IsolationLevel;
 
-        public override void Commit() => Sqlite.Commit();
+        // Like SQL Server's, a committed or rolled back transaction no longer has a connection.
+        public override void Commit()
+        {
+            Sqlite.Commit();
+            connection = null;
+        }
 
-        public override void Rollback() => Sqlite.Rollback();
+        public override void Rollback()
+        {
+            Sqlite.Rollback();
+            connection = null;
+        }
 
         protected override void Dispose(bool disposing)
         {

@@ -90,6 +90,11 @@ namespace ChamCong.Database.Tests
             Assert.Null(api.ChucVuEntity);
             Assert.Equal("1234", api.NhanVienEntity.MCC_CardNumber);
             Assert.Equal(3, api.NhanVienEntity.PhongBanEntity.ID);
+
+            CaLamViecApiEntity ca = new CaLamViecEntity { Name = "Ca 1", VaoLo_Start = T(5), VaoLo_End = T(7), RaLo_Start = T(13), RaLo_End = T(15) };
+            Assert.Equal("Ca 1", ca.Name);
+            Assert.Equal(T(5), ca.TimeStart?.TimeOfDay);
+            Assert.Equal(T(15), ca.TimeEnd?.TimeOfDay);
         }
 
         [Fact]
@@ -146,6 +151,16 @@ namespace ChamCong.Database.Tests
             Assert.Contains("VALUES  ( @p0_0, @p0_1, @p0_2 )", sent);
             Assert.Contains("p0_0:00001,", sent);
             Assert.Contains("p0_1:True,", sent);
+        }
+
+        [Fact]
+        public void save_settingnhom_with_no_position_selected_removes_every_link()
+        {
+            var repo = new NhomThongKeChucVuRepository();
+            repo.Execute("INSERT INTO dbo.NhomThongKe_ChucVu (IDNhomThongKe, DM_ChucVu) VALUES (1, 2), (1, 3)");
+
+            Assert.True(repo.save_settingnhom(new List<NhomThongKeChucVuEntity>()));
+            Assert.Empty(repo.Query("SELECT * FROM dbo.NhomThongKe_ChucVu"));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -72,6 +73,21 @@ namespace ChamCong.Database.Tests
             Assert.Equal("'2026-12-13 06:05:09'", new DateTime(2026, 12, 13, 6, 5, 9).SQLValueFormated());
             Assert.Equal("'06:05:00'", new TimeSpan(6, 5, 0).SQLValueFormated());
             Assert.Equal("7", 7.SQLValueFormated());
+
+            var culture = CultureInfo.CurrentCulture;
+            var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.DateTimeFormat.TimeSeparator = ".";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                Assert.Equal("1.5", 1.5.SQLValueFormated());
+                Assert.Equal("'2026-12-13 06:05:09'", new DateTime(2026, 12, 13, 6, 5, 9).SQLValueFormated());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -159,7 +175,9 @@ namespace ChamCong.Database.Tests
             var repo = new NhanVienRepository();
             Func<string, Func<IDbTransaction, bool>> insert = hoTen => tran => repo.Execute("INSERT INTO dbo.NhanVien (HoTen) VALUES (@hoTen)", new { hoTen }, tran) == 1;
 
-            Assert.True(repo.UseTransaction(insert("An")));
+            IDbConnection used = null;
+            Assert.True(repo.UseTransaction(tran => (used = tran.Connection) != null && insert("An")(tran)));
+            Assert.Equal(ConnectionState.Closed, used.State);
             Assert.False(repo.UseTransaction(tran => insert("Ba")(tran) && false));
             Assert.False(repo.UseTransaction(tran => insert("Chi")(tran) && repo.Execute("INSERT INTO dbo.Missing (A) VALUES (1)", null, tran) == 1));
 
@@ -172,9 +190,10 @@ namespace ChamCong.Database.Tests
         {
             var repo = new NhanVienRepository();
             var later = false;
+            IDbConnection used = null;
 
             var done = repo.BeginExecuteMulti()
-                .Execute(tran => repo.Execute("INSERT INTO dbo.NhanVien (HoTen) VALUES ('An')", null, tran) == 1)
+                .Execute(tran => (used = tran.Connection) != null && repo.Execute("INSERT INTO dbo.NhanVien (HoTen) VALUES ('An')", null, tran) == 1)
                 .Execute<object>((tran, last) => Tuple.Create<bool, object>(true, repo.Execute("INSERT INTO dbo.NhanVien (HoTen) VALUES ('Ba')", null, tran)))
                 .Execute<int>((tran, rows) => rows == 1)
                 .CommitSuccess();
@@ -185,6 +204,7 @@ namespace ChamCong.Database.Tests
                 .Commit();
 
             Assert.True(done);
+            Assert.Equal(ConnectionState.Closed, used.State);
             Assert.False(failed.Sucess);
             Assert.Contains("no such table: Missing", failed.Exception.Message);
             Assert.False(later);
