@@ -41,7 +41,7 @@ namespace ChamCong.Database.dbChamCong
         {
             int maxRow = 50;
             int step = GetCount(lst.Count, maxRow);
-            List<NhanVienSync> Nhas = new List<NhanVienSync>();
+            List<NhanVienSync> syncs = new List<NhanVienSync>();
             for (int i = 0; i < step; i++)
             {
                 var nhanViens = lst.Skip(maxRow * i).Take(maxRow);
@@ -198,9 +198,9 @@ OUTPUT
 SELECT  *
 FROM    @userdata
 ";
-                Nhas.AddRange(SqlMapper.Query<NhanVienSync>(NewConnection, sql, param: parameters, transaction: default(System.Data.IDbTransaction), buffered: true, commandType: System.Data.CommandType.Text)?.ToList());
+                syncs.AddRange(NewConnection.Query<NhanVienSync>(sql, parameters)?.ToList());
             }
-            return Nhas;
+            return syncs;
         }
 
         private static string AddRowParameters(DynamicParameters parameters, int row, params object[] values)
@@ -216,7 +216,7 @@ FROM    @userdata
 
         public List<NhanVienSearchEntity> Search(string text, int? DM_PhongBan, int? DM_ChucVu)
         {
-            return SqlMapper.Query<NhanVienSearchEntity>(NewConnection, "SP_NhanVien_Search", param: new {text, DM_PhongBan, DM_ChucVu}, transaction: default(System.Data.IDbTransaction), buffered: true, commandType:System.Data.CommandType.StoredProcedure)?.ToList();
+            return NewConnection.Query<NhanVienSearchEntity>("SP_NhanVien_Search", new {text, DM_PhongBan, DM_ChucVu}, commandType: System.Data.CommandType.StoredProcedure)?.ToList();
         }
 
         public bool SycDataToMcc(List<NhanVienEntity> nhanViens)
@@ -264,18 +264,18 @@ WHEN MATCHED THEN
                     IDCaKip = ca?.CaLamViecEntity?.ID ?? 0,
                 };
                 ClassLibraryHelper.LogExtention.LogToDebug(p);
-                using (var multi = SqlMapper.QueryMultiple(NewConnection, "SP_ChamCong_Checkin", param: p, transaction: default(System.Data.IDbTransaction), commandTimeout: default(int?), commandType: System.Data.CommandType.StoredProcedure))
+                using (var multi = NewConnection.QueryMultiple("SP_ChamCong_Checkin", p, commandType: System.Data.CommandType.StoredProcedure))
                 {
-                    var cuaRaVaos = multi.Read<CuaRaVaoEntity>(true)?.ToList();
-                    var CodePs = multi.Read<string>(true)?.FirstOrDefault();
-                    var thongKes = multi.Read<CuaRaVaoEntity>(true)?.ToList();
+                    var cuaRaVaos = multi.Read<CuaRaVaoEntity>()?.ToList();
+                    var CodePs = multi.Read<string>()?.FirstOrDefault();
+                    var thongKes = multi.Read<CuaRaVaoEntity>()?.ToList();
                     return new ChamCongResult() { CuaRaVaos = cuaRaVaos, CodePs = CodePs, ThongKes = thongKes };
                 }
             }
             catch (Exception ex)
             {
                 ClassLibraryHelper.LogExtention.LogToDebug(DatabaseConnectionBase.GetCommands() + ex);
-                ClassLibraryHelper.LogExtention.LogToFile(DatabaseConnectionBase.GetCommands() + ex, null);
+                ClassLibraryHelper.LogExtention.LogToFile(DatabaseConnectionBase.GetCommands() + ex);
             }
             return null;
         }
