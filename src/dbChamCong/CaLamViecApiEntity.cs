@@ -11,7 +11,7 @@ namespace ChamCong.Database.dbChamCong
             // A null entity maps to null; the shift name is copied by value, and the shift starts at
             // its check-in window (VaoLo_Start) and ends at its check-out window (RaLo_End), today.
             if (e == null) return null;
-            var api = Extentions.CopyDeepOnlyValue<CaLamViecEntity, CaLamViecApiEntity>(new CaLamViecApiEntity(), e);
+            var api = new CaLamViecApiEntity().CopyDeepOnlyValue(e);
             api.TimeStart = DateTime.Today + e.VaoLo_Start;
             api.TimeEnd = DateTime.Today + e.RaLo_End;
             return api;

@@ -10,7 +10,7 @@ namespace ChamCong.Database.dbChamCong
         {
             // Returns early on null, because the assignments below read from e.
             if (e == null) return null;
-            var api = Extentions.CopyDeepOnlyValue<ChamCongEntity, ChamCongApiEntity>(new ChamCongApiEntity(), e);
+            var api = new ChamCongApiEntity().CopyDeepOnlyValue(e);
             // The related catalogue objects are assigned after the value copy, through the
             // implicit conversions, so they override whatever the copy set. A null related object
             // stays null.

@@ -10,7 +10,7 @@ namespace ChamCong.Database.dbChamCong
         {
             // A null entity maps to null. ID, Value and Value2 come from the entity through a
             // value-only copy.
-            return e == null ? null : Extentions.CopyDeepOnlyValue<DanhMucEntity, DanhMucApiEntity>(new DanhMucApiEntity(), e);
+            return e == null ? null : new DanhMucApiEntity().CopyDeepOnlyValue(e);
         }
 
         public virtual int ID { set; get; }

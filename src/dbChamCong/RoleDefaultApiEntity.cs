@@ -9,7 +9,7 @@ namespace ChamCong.Database.dbChamCong
         {
             // A null source entity maps to null; otherwise only the values are copied onto a new
             // API object.
-            return e == null ? null : Extentions.CopyDeepOnlyValue<RoleDefaultEntity, RoleDefaultApiEntity>(new RoleDefaultApiEntity(), e);
+            return e == null ? null : new RoleDefaultApiEntity().CopyDeepOnlyValue(e);
         }
 
         public virtual int? DM_Role{ set; get; }
