@@ -67,7 +67,7 @@ namespace ChamCong.Database.dbChamCong
                 }
 
                 var repo_DanhMuc = new DanhMucRepository();
-                var listDanhMuc = repo_DanhMuc.GetListNotDelete(null, null, null, null);
+                var listDanhMuc = repo_DanhMuc.GetListNotDelete();
                 var grou_DanhMuc = listDanhMuc?.GroupBy(q => q.Key);
 
                 // A null list gives a null grouping here, which throws and is caught as a failed
@@ -94,7 +94,7 @@ namespace ChamCong.Database.dbChamCong
 
                 // Ordered by Index, but the next-shift lookup below searches by Index value and
                 // does not depend on this order.
-                var listCaLamViec = repo_CaLamViec.GetListNotDelete(null, null, null, " ORDER BY [Index] ");
+                var listCaLamViec = repo_CaLamViec.GetListNotDelete(orderBy: " ORDER BY [Index] ");
 
                 // Each shift adds one window per action; the hash set uses reference equality, so
                 // every window is kept.
@@ -154,7 +154,7 @@ namespace ChamCong.Database.dbChamCong
 
                 var repo_CuaRaVao = new CuaRaVaoRepository();
 
-                var listCuaRaVao = repo_CuaRaVao.GetListNotDelete(null, null, null, null);
+                var listCuaRaVao = repo_CuaRaVao.GetListNotDelete();
 
                 foreach (var item in listCuaRaVao)
                 {

@@ -68,8 +68,8 @@ WHEN NOT MATCHED BY TARGET THEN
             List<string> lstKhuVuc = new List<string>();
             List<string> lstCuaRaVao = new List<string>();
             // tmpIDKhuVuc is a 1-based position that links each gate to its area inside the batch
-            // before database IDs are known; tmpCRV is counted but never read.
-            var tmpIDKhuVuc = 0; var tmpCRV = 0;
+            // before database IDs are known.
+            var tmpIDKhuVuc = 0;
             foreach (var item in lstKhuVucWithCuaRaVao)
             {
                 ++tmpIDKhuVuc;
@@ -77,7 +77,6 @@ WHEN NOT MATCHED BY TARGET THEN
                 // A null CuaRaVao list on any area throws here.
                 foreach (var itemItem in item.CuaRaVao)
                 {
-                    ++tmpCRV;
                     lstCuaRaVao.Add($"( {itemItem.Name.SQLValueFormated()}, {itemItem.Code.SQLValueFormated()}, 1, {tmpIDKhuVuc.SQLValueFormated()}, {itemItem.MoTa.SQLValueFormated()}, {itemItem.IsCheckIn.SQLValueFormated()}, 0 )");
                 }
             }

@@ -64,8 +64,7 @@ WHEN	NOT MATCHED BY TARGET THEN
 ";
                     // Returns true when any row was inserted or deleted; resending an unchanged
                     // list gives false.
-                    var rs = NewConnection.Execute(sql) > 0;
-                    return rs;
+                    return NewConnection.Execute(sql) > 0;
                 }
                 else if (selected != null)
                 {

@@ -13,8 +13,7 @@ namespace ChamCong.Database.dbClient
         /// </summary>
         public bool SyncDbFromXML(string xml)
         {
-            var str = "SP_Sync_NhanVien_DanhMuc";
-            var lst = ExecuteProcData<int?>(str, new { xml }, null, true);
+            var lst = ExecuteProcData<int?>("SP_Sync_NhanVien_DanhMuc", new { xml });
             
             return (lst?.FirstOrDefault() > 0);
         }
