@@ -373,7 +373,7 @@ namespace ChamCong.Database
             }
             // The value is boxed as byte, so the State property must be of type byte or SetValue
             // throws.
-            prop.SetValue(entityDelete, (byte)0);
+            prop.SetValue(entityDelete, (byte)eStateEntity.Delete);
             return this.UpdateOnlyFieldState(entityDelete, transaction, commandTimeout);
         }
         public virtual int DeleteListByState(IEnumerable<int> id_delete, IDbTransaction transaction = null, int? commandTimeout = null)

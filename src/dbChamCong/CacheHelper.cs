@@ -193,9 +193,9 @@ namespace ChamCong.Database.dbChamCong
         {
             var dic = CacheDanhMuc[danhMuc];
 
-            if (dic.TryGetValue(value, out var danhMuc1))
+            if (dic.TryGetValue(value, out var danhMucEntity))
             {
-                return danhMuc1.ID;
+                return danhMucEntity.ID;
             }
             else
             {

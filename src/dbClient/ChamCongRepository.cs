@@ -28,14 +28,14 @@ namespace ChamCong.Database.dbClient
                 // The anonymous object's property names become the stored procedure's parameter
                 // names, so renaming one breaks the call. IDNhanVien is sent as a string, and the
                 // same DateTime.Now value fills both CheckIn_Time and ngay so they never differ.
-                var now = new {IDNhanVien = rtlog.IDEmployee.ToString(), CheckIn_Time = time, ngay = time, Message = (string)null, IDCuaRaVao, IDKhuVuc = (int?)null};
+                var param = new {IDNhanVien = rtlog.IDEmployee.ToString(), CheckIn_Time = time, ngay = time, Message = (string)null, IDCuaRaVao, IDKhuVuc = (int?)null};
 
-                now.LogToDebug();
+                param.LogToDebug();
             
                 // QueryMultiple reads result sets in order: first the employee row, then a single
                 // code string. Reading them in another order or skipping one would misalign the
                 // mapping.
-                using (var r = NewConnection.QueryMultiple("SP_ChamCong_Checkin", now,
+                using (var r = NewConnection.QueryMultiple("SP_ChamCong_Checkin", param,
                     commandType: System.Data.CommandType.StoredProcedure))
                 {
 
